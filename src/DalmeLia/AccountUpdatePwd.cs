@@ -130,6 +130,7 @@ namespace DalmeLia
             tbPwd.Size = new System.Drawing.Size(191, 25);
             tbPwd.TabIndex = 2;
             tbPwd.Validating += new CancelEventHandler(tbPwd_Validating);
+            tbPwd.Validated += new EventHandler(tbPwd_Validated);
             flowLayoutPanel1.Anchor = AnchorStyles.Right;
             flowLayoutPanel1.AutoSize = true;
             flowLayoutPanel1.Controls.Add(bnOK);

@@ -13,7 +13,6 @@ using System.Xml;
 using System.Net.Mail;
 using System.Data.SQLite;
 using System.Drawing.Imaging;
-using EmailSetting;
 using System.Net.NetworkInformation;
 
 
@@ -143,7 +142,7 @@ namespace DalmeLia
         /// <summary>
         /// Renames the tree nodes of known devices from a native array of `count` entries. Devices
         /// whose ID is not in m_treeNodeMap are skipped. Only the UI-thread branch hands the array
-        /// to Module1.bli.
+        /// to Module1.delete.
         /// </summary>
         public unsafe void UpdateTreeNodeName(_DEVICE_NAME_ENTRY* pList, uint count)
         {
@@ -155,7 +154,7 @@ namespace DalmeLia
             ClientData pInfo = null;
             int i;
             // From a non-UI thread the pointer is wrapped in an IntPtr and the call is re-queued
-            // with BeginInvoke. That branch does not pass the list to Module1.bli, so the buffer
+            // with BeginInvoke. That branch does not pass the list to Module1.delete, so the buffer
             // must stay valid until the UI-thread call runs.
             if (InvokeRequired)
             {
@@ -194,7 +193,7 @@ namespace DalmeLia
 
                 }
 
-                Module1.bli(pList);
+                Module1.delete(pList);
             }
         }
 
@@ -1144,9 +1143,9 @@ namespace DalmeLia
 			};
             lpLangMap = Controls_Map;
             this.SuspendLayout();
-            Module1.bgj(this.pLang, lpLangMap);
+            Module1.ApplyLanguageToFormControls(this.pLang, lpLangMap);
             // The tray icon's text is set separately because it is not part of the control map
-            // handed to Module1.bgj.
+            // handed to Module1.ApplyLanguageToFormControls.
             this.notifyIcon1.BalloonTipText = pLang.GetStringFromXML("IDS_BACKUP_CENTER");
             this.notifyIcon1.Text = pLang.GetStringFromXML("IDS_BACKUP_CENTER");
             this.ResumeLayout();
@@ -1196,10 +1195,10 @@ namespace DalmeLia
                         IntPtr sendEmail = (IntPtr)m.WParam;
                         name = (char*)sendEmail.ToInt32();
                         // The file name is copied into a managed string before the native buffer
-                        // goes to Module1.bli. Reversing these two steps would read released
+                        // goes to Module1.delete. Reversing these two steps would read released
                         // memory.
                         filename = new string(name);
-                        Module1.bli(name);
+                        Module1.delete(name);
                         // Removal is by value, so a name that is not in sentEmailList is simply
                         // ignored.
                         sentEmailList.Remove(filename);

@@ -1,0 +1,49 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DalmeLia
+{
+    public partial class AccountUpdatePwd
+    {
+        private unsafe void AccountUpdatePwd_Load(object sender, EventArgs e)
+        {
+            tbUserName.Text = m_username;
+            INorrarixACL* pACL = INorrarixACL.Create();
+            BufferState* pAccount = INorrarixACL.NewAccount();
+            if (pACL->ReadAccount(m_username, pAccount))
+                tbHint.Text = new String(pAccount->Hint);
+            Module1.delete(pAccount);
+            INorrarixACL.Release(pACL);
+        }
+
+        private void tbPwd_Validating(object sender, CancelEventArgs e)
+        {
+            if (tbPwd.Text == "")
+            {
+                errorProvider1.SetError(tbPwd, Module1.g_pLang.GetStringFromXML("IDS_PASSWORD_EMPTY"));
+                bnOK.Enabled = false;
+            }
+            else
+            {
+                errorProvider1.SetError(tbPwd, "");
+            }
+        }
+
+        /// <summary>Writes the new password and hint through the account record and the ACL.</summary>
+        private unsafe void bnOK_Click(object sender, EventArgs e)
+        {
+            if (tbPwd.Text == "")
+                return;
+            INorrarixACL* pACL = INorrarixACL.Create();
+            m_account = Module1.InitFkBuffers((BufferState*)Module1.malloc((uint)sizeof(BufferState)));
+            INorrarixACL.CopyString(m_username, m_account->ID, 65);
+            INorrarixACL.CopyString(tbPwd.Text, m_account->Password, 33);
+            INorrarixACL.CopyString(tbHint.Text, m_account->Hint, 65);
+            pACL->WriteAccount(m_account);
+            INorrarixACL.Release(pACL);
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+
+namespace DalmeLia
+{
+    /// <summary>
+    /// The server database SVR.db3 in the working directory. Opening it the first time creates the
+    /// file from the SVR.sql schema shipped beside the program.
+    /// </summary>
+    public class DatabaseConnection : IDisposable
+    {
+        public const String FileName = "SVR.db3";
+
+        private readonly SQLiteConnection m_conn;
+
+        public DatabaseConnection()
+        {
+            bool bCreate = !File.Exists(FileName);
+            m_conn = new SQLiteConnection("Data Source=" + FileName);
+            m_conn.Open();
+            if (bCreate)
+            {
+                using (SQLiteCommand cmd = new SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SVR.sql")), m_conn))
+                    cmd.ExecuteNonQuery();
+            }
+        }
+
+        public SQLiteConnection Connection
+        {
+            get { return m_conn; }
+        }
+
+        public String GetSetting(String group, String name)
+        {
+            using (SQLiteCommand cmd = new SQLiteCommand("select Value from Setting where GroupName=@group and Name=@name", m_conn))
+            {
+                cmd.Parameters.AddWithValue("@group", group);
+                cmd.Parameters.AddWithValue("@name", name);
+                object value = cmd.ExecuteScalar();
+                return value == null ? "" : (String)value;
+            }
+        }
+
+        public void SetSetting(String group, String name, String value)
+        {
+            using (SQLiteCommand cmd = new SQLiteCommand("insert or replace into Setting(GroupName, Name, Value) values(@group, @name, @value)", m_conn))
+            {
+                cmd.Parameters.AddWithValue("@group", group);
+                cmd.Parameters.AddWithValue("@name", name);
+                cmd.Parameters.AddWithValue("@value", value);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        public void Dispose()
+        {
+            m_conn.Dispose();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace DalmeLia
+{
+    public class HostSettingForm : Form
+    {
+        public HostSettingForm(String deviceID)
+        {
+        }
+    }
+}

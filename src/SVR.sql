@@ -1,0 +1,18 @@
+CREATE TABLE Account (ID TEXT PRIMARY KEY, Password TEXT NOT NULL, Hint TEXT NOT NULL DEFAULT '');
+CREATE TABLE SmartBoxSetting (IP TEXT, Port INTEGER, User TEXT, PW TEXT);
+CREATE TABLE Setting (GroupName TEXT NOT NULL, Name TEXT NOT NULL, Value TEXT NOT NULL DEFAULT '', PRIMARY KEY (GroupName, Name));
+CREATE TABLE HostSetting (DeviceID TEXT PRIMARY KEY, CustomFileTransfer INTEGER NOT NULL DEFAULT 0, FileTransferPath TEXT NOT NULL DEFAULT '');
+INSERT INTO Setting VALUES ('General', 'WebPort', '8080');
+INSERT INTO Setting VALUES ('General', 'ViewlogServer', 'viewlog-server.sh');
+INSERT INTO Setting VALUES ('General', 'WeatherUrl', '');
+INSERT INTO Setting VALUES ('File Transfer', 'DataPort', '5050');
+INSERT INTO Setting VALUES ('Storage', 'StoragePath', 'Storage');
+INSERT INTO Setting VALUES ('E-Mail', 'SmtpServer', '');
+INSERT INTO Setting VALUES ('E-Mail', 'SmtpPort', '25');
+INSERT INTO Setting VALUES ('E-Mail', 'MailFrom', '');
+INSERT INTO Setting VALUES ('E-Mail', 'MailTo', '');
+INSERT INTO Setting VALUES ('Database', 'KeepDay', '30');
+INSERT INTO Setting VALUES ('Database', 'DatabasePath', 'Database');
+INSERT INTO Setting VALUES ('Database', 'SnapshotPath', 'Snapshot');
+INSERT INTO Setting VALUES ('Database', 'Compress', '0');
+INSERT INTO Setting VALUES ('Database', 'Recycle', '0');
