@@ -26,6 +26,9 @@ namespace BackupCenter.Tests
 
         public virtual void Dispose()
         {
+            if (Module1.g_pSVR != null)
+                Module1.g_pSVR.Stop();
+            Module1.g_pSVR = null;
             foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                 f.Dispose();
             Environment.CurrentDirectory = m_oldDir;
@@ -75,6 +78,33 @@ namespace BackupCenter.Tests
                 t.Dispose();
             }
             return texts;
+        }
+
+        /// <summary>Pumps the window messages until the condition holds, at most ten seconds.</summary>
+        protected static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        protected static int FreePort()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        protected static void SetSetting(String group, String name, String value)
+        {
+            using (DalmeLia.DatabaseConnection db = new DalmeLia.DatabaseConnection())
+                db.SetSetting(group, name, value);
         }
 
         protected static unsafe void AddAccount(String id, String password, String hint)

@@ -1181,7 +1181,7 @@ namespace DalmeLia
                 case (int)CALLBACK_MSG.MSG_LOGIN_EX:
                     {
                         IntPtr logindata = (IntPtr)m.WParam;
-                        p = (_DATA_CALLBACK_EVENT*)logindata.ToInt32();
+                        p = (_DATA_CALLBACK_EVENT*)logindata.ToPointer();
                         // The login event is passed on only while Module1.g_pSVR exists. The event
                         // memory goes to Module1.delete either way, so it must not be used after
                         // this branch.
@@ -1193,7 +1193,7 @@ namespace DalmeLia
                 case (int)CALLBACK_MSG.MSG_MAIL_SENDCOMPLETED:
                     {
                         IntPtr sendEmail = (IntPtr)m.WParam;
-                        name = (char*)sendEmail.ToInt32();
+                        name = (char*)sendEmail.ToPointer();
                         // The file name is copied into a managed string before the native buffer
                         // goes to Module1.delete. Reversing these two steps would read released
                         // memory.
