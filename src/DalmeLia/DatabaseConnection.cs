@@ -54,6 +54,32 @@ namespace DalmeLia
             }
         }
 
+        /// <summary>A device's custom file transfer switch and folder; off and "" when it has no row.</summary>
+        public bool GetHostSetting(String deviceID, out String path)
+        {
+            using (SQLiteCommand cmd = new SQLiteCommand("select CustomFileTransfer, FileTransferPath from HostSetting where DeviceID=@id", m_conn))
+            {
+                cmd.Parameters.AddWithValue("@id", deviceID);
+                using (SQLiteDataReader r = cmd.ExecuteReader())
+                {
+                    bool found = r.Read();
+                    path = found ? r.GetString(1) : "";
+                    return found && r.GetInt64(0) != 0;
+                }
+            }
+        }
+
+        public void SetHostSetting(String deviceID, bool bCustom, String path)
+        {
+            using (SQLiteCommand cmd = new SQLiteCommand("insert or replace into HostSetting(DeviceID, CustomFileTransfer, FileTransferPath) values(@id, @custom, @path)", m_conn))
+            {
+                cmd.Parameters.AddWithValue("@id", deviceID);
+                cmd.Parameters.AddWithValue("@custom", bCustom ? 1 : 0);
+                cmd.Parameters.AddWithValue("@path", path);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         public void Dispose()
         {
             m_conn.Dispose();
