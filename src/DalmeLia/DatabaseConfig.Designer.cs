@@ -50,6 +50,7 @@ namespace DalmeLia
             this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
             this.cbEnableRecycle = new System.Windows.Forms.CheckBox();
             this.toolTip2 = new System.Windows.Forms.ToolTip(this.components);
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.picRecycleTip = new System.Windows.Forms.PictureBox();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.gbData.SuspendLayout();

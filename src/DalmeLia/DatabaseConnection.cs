@@ -54,6 +54,22 @@ namespace DalmeLia
             }
         }
 
+        /// <summary>The names and values of a group's settings, in name order.</summary>
+        public List<KeyValuePair<String, String>> GetSettings(String group)
+        {
+            List<KeyValuePair<String, String>> settings = new List<KeyValuePair<String, String>>();
+            using (SQLiteCommand cmd = new SQLiteCommand("select Name, Value from Setting where GroupName=@group order by Name", m_conn))
+            {
+                cmd.Parameters.AddWithValue("@group", group);
+                using (SQLiteDataReader r = cmd.ExecuteReader())
+                {
+                    while (r.Read())
+                        settings.Add(new KeyValuePair<String, String>(r.GetString(0), r.GetString(1)));
+                }
+            }
+            return settings;
+        }
+
         /// <summary>A device's custom file transfer switch and folder; off and "" when it has no row.</summary>
         public bool GetHostSetting(String deviceID, out String path)
         {
