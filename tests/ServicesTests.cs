@@ -26,13 +26,6 @@ namespace BackupCenter.Tests
             m_main.Show();
         }
 
-        public override void Dispose()
-        {
-            m_main.SetWebService(false);
-            m_main.SetVLServer(false);
-            base.Dispose();
-        }
-
         private String Status(String key)
         {
             Call(m_main, "timer1_Tick", null, EventArgs.Empty);

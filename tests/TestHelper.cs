@@ -26,11 +26,12 @@ namespace BackupCenter.Tests
 
         public virtual void Dispose()
         {
-            if (Module1.g_pSVR != null)
-                Module1.g_pSVR.Stop();
-            Module1.g_pSVR = null;
             foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+            {
+                if (f is DalmeLia.Form1)
+                    Click(f, "allStopToolStripMenuItem_Click");
                 f.Dispose();
+            }
             Environment.CurrentDirectory = m_oldDir;
         }
 
@@ -111,9 +112,7 @@ namespace BackupCenter.Tests
         {
             DalmeLia.INorrarixACL* pACL = DalmeLia.INorrarixACL.Create();
             BufferState* pAccount = DalmeLia.INorrarixACL.NewAccount();
-            DalmeLia.INorrarixACL.CopyString(id, pAccount->ID, 65);
-            DalmeLia.INorrarixACL.CopyString(password, pAccount->Password, 33);
-            DalmeLia.INorrarixACL.CopyString(hint, pAccount->Hint, 65);
+            DalmeLia.INorrarixACL.FillAccount(pAccount, id, password, hint);
             pACL->WriteAccount(pAccount);
             Module1.delete(pAccount);
             DalmeLia.INorrarixACL.Release(pACL);

@@ -37,9 +37,7 @@ namespace DalmeLia
                 return;
             INorrarixACL* pACL = INorrarixACL.Create();
             m_account = Module1.InitFkBuffers((BufferState*)Module1.malloc((uint)sizeof(BufferState)));
-            INorrarixACL.CopyString(m_username, m_account->ID, 65);
-            INorrarixACL.CopyString(tbPwd.Text, m_account->Password, 33);
-            INorrarixACL.CopyString(tbHint.Text, m_account->Hint, 65);
+            INorrarixACL.FillAccount(m_account, m_username, tbPwd.Text, tbHint.Text);
             pACL->WriteAccount(m_account);
             INorrarixACL.Release(pACL);
             DialogResult = DialogResult.OK;

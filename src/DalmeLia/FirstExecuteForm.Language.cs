@@ -29,9 +29,7 @@ namespace DalmeLia
                 return;
             }
             BufferState* pAccount = INorrarixACL.NewAccount();
-            INorrarixACL.CopyString(textBox1.Text, pAccount->ID, 65);
-            INorrarixACL.CopyString(tbPassword.Text, pAccount->Password, 33);
-            INorrarixACL.CopyString(tbHint.Text, pAccount->Hint, 65);
+            INorrarixACL.FillAccount(pAccount, textBox1.Text, tbPassword.Text, tbHint.Text);
             m_pACL->WriteAccount(pAccount);
             Module1.delete(pAccount);
             DialogResult = DialogResult.OK;

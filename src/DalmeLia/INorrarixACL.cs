@@ -48,9 +48,7 @@ namespace DalmeLia
                 {
                     if (!r.Read())
                         return false;
-                    CopyString(r.GetString(0), pAccount->ID, 65);
-                    CopyString(r.GetString(1), pAccount->Password, 33);
-                    CopyString(r.GetString(2), pAccount->Hint, 65);
+                    FillAccount(pAccount, r.GetString(0), r.GetString(1), r.GetString(2));
                     return true;
                 }
             }
@@ -85,6 +83,14 @@ namespace DalmeLia
             for (int i = 0; i < n; i++)
                 dest[i] = s[i];
             dest[n] = '\0';
+        }
+
+        /// <summary>Sets the record's ID, password and hint.</summary>
+        public static void FillAccount(BufferState* pAccount, String id, String password, String hint)
+        {
+            CopyString(id, pAccount->ID, 65);
+            CopyString(password, pAccount->Password, 33);
+            CopyString(hint, pAccount->Hint, 65);
         }
 
         /// <summary>A new record from the native heap, laid out by Module1.InitFkBuffers.</summary>

@@ -57,9 +57,9 @@ namespace DalmeLia
         /// <summary>Ends the program; a main window hidden at logout is closed properly first.</summary>
         private unsafe void bnCancel_Click(object sender, EventArgs e)
         {
-            Close();
             if (Module1.g_bHide == 1)
                 ((Form)Control.FromHandle((IntPtr)Module1.g_mainHWND)).Close();
+            Close();
             Application.Exit();
         }
 
