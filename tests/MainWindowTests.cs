@@ -104,7 +104,6 @@ namespace BackupCenter.Tests
                     cmd.ExecuteNonQuery();
                 }
             }
-            Call(m_main, "Form1_Load", m_main, EventArgs.Empty);
             m_main.DataRecycle();
             System.Threading.Thread.Sleep(500);
             Assert.Equal(2, EventRows("Old"));
