@@ -36,7 +36,7 @@ namespace DalmeLia
             if (tbPwd.Text == "")
                 return;
             INorrarixACL* pACL = INorrarixACL.Create();
-            m_account = Module1.InitFkBuffers((BufferState*)Module1.malloc((uint)sizeof(BufferState)));
+            m_account = INorrarixACL.NewAccount();
             INorrarixACL.FillAccount(m_account, m_username, tbPwd.Text, tbHint.Text);
             pACL->WriteAccount(m_account);
             INorrarixACL.Release(pACL);
