@@ -114,6 +114,7 @@ public class DataService
 			{
 				String[] words = line.Split(new[] { ' ' }, 3);
 				bool ok = false;
+				long size;
 				if (words[0] == "LOGIN" && words.Length == 3 && dev == null)
 				{
 					dev = new Device { id = words[1], name = words[2], ip = ((IPEndPoint)client.Client.RemoteEndPoint).Address.ToString() };
@@ -122,9 +123,8 @@ public class DataService
 					Post(CALLBACK_MSG.MSG_LOGIN, DATA_EVENT_TYPE.Login, dev, "", 0);
 					ok = true;
 				}
-				else if (words[0] == "FILE" && words.Length == 3 && dev != null)
+				else if (words[0] == "FILE" && words.Length == 3 && dev != null && long.TryParse(words[2], out size) && size >= 0)
 				{
-					long size = long.Parse(words[2]);
 					String name = Path.GetFileName(words[1]);
 					String folder = m_folderOf(dev.id);
 					Directory.CreateDirectory(folder);

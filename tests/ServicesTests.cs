@@ -51,6 +51,24 @@ namespace BackupCenter.Tests
         }
 
         [Fact]
+        public void APortSettingThatIsNotAPortFailsOnlyItsService()
+        {
+            SetSetting("File Transfer", "DataPort", "50x3");
+            SetSetting("General", "WebPort", "70000");
+            Click(m_main, "allStartToolStripMenuItem_Click");
+            ListView events = Field<ListView>(m_main, "eventListView");
+            Assert.Equal("Data Service", events.Items[2].SubItems[1].Text);
+            Assert.NotEqual("OK", events.Items[2].SubItems[4].Text);
+            Assert.Equal("Web Service", events.Items[1].SubItems[1].Text);
+            Assert.NotEqual("OK", events.Items[1].SubItems[4].Text);
+            Assert.False(Field<ToolStripMenuItem>(m_main, "backupCenterToolStripMenuItem").Checked);
+            Assert.False(Field<ToolStripMenuItem>(m_main, "webServerToolStripMenuItem").Checked);
+            Assert.Equal("Running", Status("Viewlog Server"));
+            ClosingMessageBoxes(() => Click(m_main, "uPnPPortMappingToolStripMenuItem_Click"));
+            Assert.DoesNotContain(new UPnPNat().GetMappings(), m => m.StartsWith("TCP 70000 "));
+        }
+
+        [Fact]
         public void UPnPMapsTheDataAndWebPorts()
         {
             ClosingMessageBoxes(() => Click(m_main, "uPnPPortMappingToolStripMenuItem_Click"));

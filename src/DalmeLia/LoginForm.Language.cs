@@ -8,6 +8,8 @@ namespace DalmeLia
         public LoginForm()
         {
             InitializeComponent();
+            // Mono's GroupBox grows around a Dock=Fill child on every layout pass.
+            flowLayoutPanel2.Dock = DockStyle.None;
         }
 
         private unsafe void LoginForm_Load(object sender, EventArgs e)
