@@ -202,9 +202,9 @@ internal partial class Module1
 				_invalid_parameter_noinfo();
 			}
 		}
-		else if (*bct((std.lo._Node*)(*(int*)bbb((std.lo._Node*)(*(int*)((int)_This + 4))))) == 0)
+		else if (*bct((std.lo._Node*)(*(int*)bbd((std.lo._Node*)(*(int*)((int)_This + 4))))) == 0)
 		{
-			*(int*)((int)_This + 4) = (int)FindSetMin((std.lo._Node*)(*(int*)bbb((std.lo._Node*)(*(int*)((int)_This + 4)))));
+			*(int*)((int)_This + 4) = (int)FindSetMin((std.lo._Node*)(*(int*)bbd((std.lo._Node*)(*(int*)((int)_This + 4)))));
 		}
 		else
 		{
@@ -212,7 +212,7 @@ internal partial class Module1
 			while (true)
 			{
 				_Node = (std.lo._Node*)(*(int*)bbc((std.lo._Node*)(*(int*)((int)_This + 4))));
-				if (*bct(_Node) != 0 || *(int*)((int)_This + 4) != *(int*)bbb(_Node))
+				if (*bct(_Node) != 0 || *(int*)((int)_This + 4) != *(int*)bbd(_Node))
 				{
 					break;
 				}
@@ -1113,6 +1113,7 @@ internal partial class Module1
 				bool flag3 = ptr == null;
 				if (flag3)
 				{
+					close(num);
 					result = -1;
 				}
 				else

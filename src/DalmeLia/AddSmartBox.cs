@@ -169,7 +169,7 @@ namespace DalmeLia
                 {
                     sQLiteConnection.Dispose();
                 }
-                // Returning here leaves m_addInfo untouched, so bSuccess keeps its previous value.
+                m_addInfo.bSuccess = false;
                 return;
             }
             sQLiteCommand = null;

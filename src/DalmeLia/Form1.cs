@@ -1515,6 +1515,7 @@ namespace DalmeLia
                 return;
             hostSettingDlg = new DalmeLia.HostSettingForm(pClient.deviceID);
             hostSettingDlg.ShowDialog(this);
+            hostSettingDlg.Dispose();
         }
 
         private void treeView1_MouseUp(object sender, MouseEventArgs e)
