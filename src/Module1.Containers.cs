@@ -13,7 +13,7 @@ internal partial class Module1
 		return (std.NodeValue*)_Left;
 	}
 
-	internal unsafe static std.NodeValue* GetNodeValue(std.lo._Node* _Pnode)
+	internal unsafe static std.NodeValue* GetNodeValue(std._Tree_nod._Node* _Pnode)
 	{
 		std.NodeValue* result = (std.NodeValue*)((int)_Pnode + 12);
 		return result;
@@ -32,19 +32,19 @@ internal partial class Module1
 	/// Returns the first node whose key is not less than _Keyval, or the head node stored at offset
 	/// 24 when every key is smaller.
 	/// </summary>
-	internal unsafe static std.lo._Node* LowerBoundNode(std.OrderedSet* _This, int* _Keyval)
+	internal unsafe static std._Tree_nod._Node* LowerBoundNode(std.OrderedSet* _This, int* _Keyval)
 	{
-		std.lo._Node* _Nx = (std.lo._Node*)(*(int*)bcy(_This));
-		std.lo._Node* _Wherenode = (std.lo._Node*)(*(int*)((int)_This + 24));
-		while (*bct(_Nx) == 0)
+		std._Tree_nod._Node* _Nx = (std._Tree_nod._Node*)(*(int*)GetRootSlot(_This));
+		std._Tree_nod._Node* _Wherenode = (std._Tree_nod._Node*)(*(int*)((int)_This + 24));
+		while (*GetIsNil(_Nx) == 0)
 		{
 			if (CompareIntLess((std.IteratorLink*)((int)_This + 8), GetSetNodeKeyPtr(_Nx), _Keyval))
 			{
-				_Nx = (std.lo._Node*)(*(int*)bbd(_Nx));
+				_Nx = (std._Tree_nod._Node*)(*(int*)GetRightSlot(_Nx));
 				continue;
 			}
 			_Wherenode = _Nx;
-			_Nx = (std.lo._Node*)(*(int*)bbb(_Nx));
+			_Nx = (std._Tree_nod._Node*)(*(int*)GetLeftSlot(_Nx));
 		}
 		return _Wherenode;
 	}
@@ -73,12 +73,12 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		bool flag2 = *(int*)((int)_This + 4) == *(int*)((int)aun((std._Iterator_base_aux*)_This) + 24);
+		bool flag2 = *(int*)((int)_This + 4) == *(int*)((int)GetIteratorContainer((std._Iterator_base_aux*)_This) + 24);
 		if (flag2)
 		{
 			_invalid_parameter_noinfo();
 		}
-		std.NodeValue* ptr = GetNodeValue((std.lo._Node*)(*(int*)((int)_This + 4)));
+		std.NodeValue* ptr = GetNodeValue((std._Tree_nod._Node*)(*(int*)((int)_This + 4)));
 		return ptr;
 	}
 
@@ -89,24 +89,24 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static CSocketForward** GetNodeChild(std.pn._Node* _Pnode)
+	internal unsafe static CSocketForward** GetListNodeValue(std._List_nod._Node* _Pnode)
 	{
 		CSocketForward** ptr = (CSocketForward**)((int)_Pnode + 8);
 		return ptr;
 	}
 
-	internal unsafe static std.pn._Node* AllocateNodes(std.NodeAllocator2* _This, uint _Count)
+	internal unsafe static std._List_nod._Node* AllocateNodes(std.ListNodeAllocator* _This, uint _Count)
 	{
-		std.pn._Node* node = bjs(_Count, null);
+		std._List_nod._Node* node = AllocateListNodes(_Count, null);
 		return node;
 	}
 
-	internal unsafe static void ConstructNodePtr(std.NodeAllocatorBase* _This, std.pn._Node** _Ptr, std.pn._Node** _Val)
+	internal unsafe static void ConstructNodePtr(std.NodeAllocatorBase* _This, std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
 	{
 		CreateNodePtr(_Ptr, _Val);
 	}
 
-	internal unsafe static void DestroyNodePtr(std.NodeAllocatorBase* _This, std.pn._Node** _Ptr)
+	internal unsafe static void DestroyNodePtr(std.NodeAllocatorBase* _This, std._List_nod._Node** _Ptr)
 	{
 		ReleaseNodePtr(_Ptr);
 	}
@@ -115,7 +115,7 @@ internal partial class Module1
 	/// The node is stored even when _Plist is null. The null check then raises the
 	/// invalid-parameter handler before the iterator is tied to a container.
 	/// </summary>
-	internal unsafe static std.MapContainer.MapConstIterator* InitPointerListIterator(std.MapContainer.MapConstIterator* _This, std.pn._Node* _Pnode, std.MapContainer* _Plist)
+	internal unsafe static std.MapContainer.MapConstIterator* InitPointerListIterator(std.MapContainer.MapConstIterator* _This, std._List_nod._Node* _Pnode, std.MapContainer* _Plist)
 	{
 		std.MapContainer.MapConstIterator* ptr = _This;
 		ResetIteratorWrap((std.IteratorWrapBase*)ptr);
@@ -130,7 +130,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Rejects orphaned iterators and the end node at container offset 20, then follows the link
-	/// read by GetLeftChildSlot.
+	/// read by GetNextNodeSlot.
 	/// </summary>
 	internal unsafe static std.MapContainer.MapConstIterator* IncrementPointerListIterator(std.MapContainer.MapConstIterator* _This)
 	{
@@ -140,19 +140,19 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		bool flag2 = *(int*)((int)ptr + 4) == *(int*)((int)aun((std._Iterator_base_aux*)ptr) + 20);
+		bool flag2 = *(int*)((int)ptr + 4) == *(int*)((int)GetIteratorContainer((std._Iterator_base_aux*)ptr) + 20);
 		if (flag2)
 		{
 			_invalid_parameter_noinfo();
 		}
-		*(int*)((int)ptr + 4) = *(int*)GetLeftChildSlot((std.pn._Node*)(*(int*)((int)ptr + 4)));
+		*(int*)((int)ptr + 4) = *(int*)GetNextNodeSlot((std._List_nod._Node*)(*(int*)((int)ptr + 4)));
 		return ptr;
 	}
 
-	internal unsafe static std.pn._Node* GetIteratorNode(std.MapContainer.MapConstIterator* _This)
+	internal unsafe static std._List_nod._Node* GetIteratorNode(std.MapContainer.MapConstIterator* _This)
 	{
 		std.MapContainer.MapConstIterator* ptr = _This;
-		std.pn._Node* ptr2 = (std.pn._Node*)(*(int*)((int)ptr + 4));
+		std._List_nod._Node* ptr2 = (std._List_nod._Node*)(*(int*)((int)ptr + 4));
 		return ptr2;
 	}
 
@@ -170,7 +170,7 @@ internal partial class Module1
 
 	internal unsafe static uint GetContainerMaxSize(std.OrderedSet* _This)
 	{
-		uint num = GetSizeLimitMax((std.NativeOperandFourth*)((int)_This + 20));
+		uint num = GetSizeLimitMax((std.SetValueAllocator*)((int)_This + 20));
 		return num;
 	}
 
@@ -192,33 +192,33 @@ internal partial class Module1
 		{
 			_invalid_parameter_noinfo();
 		}
-		bool flag2 = *bct((std.lo._Node*)(*(int*)((int)_This + 4))) == 0;
+		bool flag2 = *GetIsNil((std._Tree_nod._Node*)(*(int*)((int)_This + 4))) == 0;
 		if (!flag2)
 		{
-			*(int*)((int)_This + 4) = *(int*)bbd((std.lo._Node*)(*(int*)((int)_This + 4)));
-			bool flag3 = *bct((std.lo._Node*)(*(int*)((int)_This + 4))) != 0;
+			*(int*)((int)_This + 4) = *(int*)GetRightSlot((std._Tree_nod._Node*)(*(int*)((int)_This + 4)));
+			bool flag3 = *GetIsNil((std._Tree_nod._Node*)(*(int*)((int)_This + 4))) != 0;
 			if (flag3)
 			{
 				_invalid_parameter_noinfo();
 			}
 		}
-		else if (*bct((std.lo._Node*)(*(int*)bbd((std.lo._Node*)(*(int*)((int)_This + 4))))) == 0)
+		else if (*GetIsNil((std._Tree_nod._Node*)(*(int*)GetRightSlot((std._Tree_nod._Node*)(*(int*)((int)_This + 4))))) == 0)
 		{
-			*(int*)((int)_This + 4) = (int)FindSetMin((std.lo._Node*)(*(int*)bbd((std.lo._Node*)(*(int*)((int)_This + 4)))));
+			*(int*)((int)_This + 4) = (int)FindSetMin((std._Tree_nod._Node*)(*(int*)GetRightSlot((std._Tree_nod._Node*)(*(int*)((int)_This + 4)))));
 		}
 		else
 		{
-			std.lo._Node* _Node;
+			std._Tree_nod._Node* _Node;
 			while (true)
 			{
-				_Node = (std.lo._Node*)(*(int*)bbc((std.lo._Node*)(*(int*)((int)_This + 4))));
-				if (*bct(_Node) != 0 || *(int*)((int)_This + 4) != *(int*)bbd(_Node))
+				_Node = (std._Tree_nod._Node*)(*(int*)GetParentSlot((std._Tree_nod._Node*)(*(int*)((int)_This + 4))));
+				if (*GetIsNil(_Node) != 0 || *(int*)((int)_This + 4) != *(int*)GetRightSlot(_Node))
 				{
 					break;
 				}
 				*(int*)((int)_This + 4) = (int)_Node;
 			}
-			bool flag4 = *bct((std.lo._Node*)(*(int*)((int)_This + 4))) != 0;
+			bool flag4 = *GetIsNil((std._Tree_nod._Node*)(*(int*)((int)_This + 4))) != 0;
 			if (flag4)
 			{
 				_invalid_parameter_noinfo();
@@ -245,7 +245,7 @@ internal partial class Module1
 	/// The guard keeps the limit at least 1; with the constant as written it always returns
 	/// 134217727.
 	/// </summary>
-	internal unsafe static uint GetSizeLimitMax(std.NativeOperandFourth* _This)
+	internal unsafe static uint GetSizeLimitMax(std.SetValueAllocator* _This)
 	{
 		uint num = 134217727u;
 		return (0u < num) ? num : 1u;
@@ -261,7 +261,7 @@ internal partial class Module1
 		return (0u < num) ? num : 1u;
 	}
 
-	internal unsafe static void ReleaseNode(std.pn._Node* _Ptr)
+	internal unsafe static void ReleaseNode(std._List_nod._Node* _Ptr)
 	{
 	}
 
@@ -273,21 +273,21 @@ internal partial class Module1
 	/// <summary>
 	/// Copies the pointer only when placement allocation returned storage.
 	/// </summary>
-	internal unsafe static void CreateNodePtr(std.pn._Node** _Ptr, std.pn._Node** _Val)
+	internal unsafe static void CreateNodePtr(std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
 	{
 		void* _Vptr = _Ptr;
-		std.pn._Node** ptr = (std.pn._Node**)AllocatePlacement(4u, _Vptr);
+		std._List_nod._Node** ptr = (std._List_nod._Node**)AllocatePlacement(4u, _Vptr);
 		if (ptr != null)
 		{
 			*(int*)ptr = *(int*)_Val;
 		}
 	}
 
-	internal unsafe static void ReleaseNodePtr(std.pn._Node** _Ptr)
+	internal unsafe static void ReleaseNodePtr(std._List_nod._Node** _Ptr)
 	{
 	}
 
-	internal unsafe static std.NodeAllocator2* ReturnPointerAllocator(std.NodeAllocator2* _This, std.NativeValue* _Al)
+	internal unsafe static std.ListNodeAllocator* ReturnPointerAllocator(std.ListNodeAllocator* _This, std.NativeValue* _Al)
 	{
 		return _This;
 	}
@@ -595,18 +595,18 @@ internal partial class Module1
 
 	internal static void mc_set_debug(int debug)
 	{
-		Module1.ann = debug;
+		Module1.mc_debug = debug;
 	}
 
 	internal static int mc_get_debug()
 	{
-		int num = Module1.ann;
+		int num = Module1.mc_debug;
 		return num;
 	}
 
 	internal static void mc_set_syslog(int syslog)
 	{
-		Module1.ano = syslog;
+		Module1.mc_syslog = syslog;
 	}
 
 	/// <summary>
@@ -650,7 +650,7 @@ internal partial class Module1
 		{
 			*(int*)ptr = (int)o_type;
 			*(int*)((int)ptr + 12) = 1;
-			*(int*)((int)ptr + 4) = (int)Module1.aow;
+			*(int*)((int)ptr + 4) = (int)Module1.json_object_generic_delete;
 			result = ptr;
 		}
 		return result;
@@ -747,7 +747,7 @@ internal partial class Module1
 		}
 		else
 		{
-			*(int*)((int)ptr + 8) = (int)Module1.aov;
+			*(int*)((int)ptr + 8) = (int)Module1.json_object_boolean_to_json_string;
 			*(int*)((int)ptr + 24) = b;
 			result = ptr;
 		}
@@ -801,7 +801,7 @@ internal partial class Module1
 		}
 		else
 		{
-			*(int*)((int)ptr + 8) = (int)Module1.aou;
+			*(int*)((int)ptr + 8) = (int)Module1.json_object_int_to_json_string;
 			*(int*)((int)ptr + 24) = i;
 			result = ptr;
 		}
@@ -819,7 +819,7 @@ internal partial class Module1
 		}
 		else
 		{
-			*(int*)((int)ptr + 8) = (int)Module1.aot;
+			*(int*)((int)ptr + 8) = (int)Module1.json_object_double_to_json_string;
 			*(double*)((int)ptr + 24) = d;
 			result = ptr;
 		}
@@ -849,8 +849,8 @@ internal partial class Module1
 		}
 		else
 		{
-			*(int*)((int)ptr + 4) = (int)Module1.apa;
-			*(int*)((int)ptr + 8) = (int)Module1.apb;
+			*(int*)((int)ptr + 4) = (int)Module1.json_object_string_delete;
+			*(int*)((int)ptr + 8) = (int)Module1.json_object_string_to_json_string;
 			*(int*)((int)ptr + 24) = (int)strdup(s);
 			result = ptr;
 		}
@@ -871,8 +871,8 @@ internal partial class Module1
 		}
 		else
 		{
-			*(int*)((int)ptr + 4) = (int)Module1.apa;
-			*(int*)((int)ptr + 8) = (int)Module1.apb;
+			*(int*)((int)ptr + 4) = (int)Module1.json_object_string_delete;
+			*(int*)((int)ptr + 8) = (int)Module1.json_object_string_to_json_string;
 			*(int*)((int)ptr + 24) = (int)strndup(s, (uint)len);
 			result = ptr;
 		}

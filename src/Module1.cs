@@ -33,7 +33,7 @@ internal partial class Module1 {
     /// int at offset 916, set to 1. The layout must match BufferState exactly, or the writes land
     /// on the wrong fields.
     /// </summary>
-    internal static unsafe BufferState* InitFkBuffers(BufferState* result) {
+    internal static unsafe BufferState* InitBufferState(BufferState* result) {
         byte* p = (byte*)result;
         *(int*)p = 0;
         memset(p + 4, 0, 130u);

@@ -72,7 +72,7 @@ internal struct HWND__
 }
 
 /// <summary>
-/// The 952-byte account record whose layout Module1.InitFkBuffers fixes: the ID at 4 (65 UTF-16
+/// The 952-byte account record whose layout Module1.InitBufferState fixes: the ID at 4 (65 UTF-16
 /// characters), the password at 134 (33) and the hint at 266 (65).
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 952)]

@@ -30,14 +30,14 @@ internal enum json_type
 
 internal unsafe partial class Module1
 {
-	internal static int ann;
-	internal static int ano;
-	internal static delegate*<json_object*, printbuf*, int> aot = &JsonToString;
-	internal static delegate*<json_object*, printbuf*, int> aou = &JsonToString;
-	internal static delegate*<json_object*, printbuf*, int> aov = &JsonToString;
-	internal static delegate*<json_object*, void> aow = &FreeJsonObjectShell;
-	internal static delegate*<json_object*, void> apa = &FreeJsonObjectString;
-	internal static delegate*<json_object*, printbuf*, int> apb = &JsonToString;
+	internal static int mc_debug;
+	internal static int mc_syslog;
+	internal static delegate*<json_object*, printbuf*, int> json_object_double_to_json_string = &JsonToString;
+	internal static delegate*<json_object*, printbuf*, int> json_object_int_to_json_string = &JsonToString;
+	internal static delegate*<json_object*, printbuf*, int> json_object_boolean_to_json_string = &JsonToString;
+	internal static delegate*<json_object*, void> json_object_generic_delete = &FreeJsonObjectShell;
+	internal static delegate*<json_object*, void> json_object_string_delete = &FreeJsonObjectString;
+	internal static delegate*<json_object*, printbuf*, int> json_object_string_to_json_string = &JsonToString;
 
 	/// <summary>Drops one reference; the last one runs the object's delete slot.</summary>
 	internal static void json_object_put(json_object* jso)
@@ -236,7 +236,7 @@ internal unsafe partial class Module1
 	static json_object* NewJsonContainer(json_type type)
 	{
 		json_object* jso = NewJsonObject(type);
-		*(int*)((int)jso + 8) = (int)apb;
+		*(int*)((int)jso + 8) = (int)(delegate*<json_object*, printbuf*, int>)&JsonToString;
 		if (type == json_type.json_type_object)
 		{
 			*(int*)((int)jso + 4) = (int)(delegate*<json_object*, void>)&FreeJsonObjectWithTable;

@@ -12,9 +12,9 @@ namespace std
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct IteratorWrapBase { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct IteratorWrapAux { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct IteratorLink { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct NativeOperandFourth { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct SetValueAllocator { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct NativeValue { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct NodeAllocator2 { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct ListNodeAllocator { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct NodeAllocatorBase { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct AuxContainerAllocator { }
 
@@ -26,13 +26,13 @@ namespace std
 		[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct iterator { }
 	}
 
-	internal struct lo
+	internal struct _Tree_nod
 	{
 		/// <summary>Left at 0, parent at 4, right at 8, value at 12, color at 44, isnil at 45.</summary>
 		[StructLayout(LayoutKind.Sequential, Size = 48)] internal struct _Node { }
 	}
 
-	internal struct pn
+	internal struct _List_nod
 	{
 		/// <summary>List node: next at 0, previous at 4, value at 8.</summary>
 		[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Node { }
@@ -70,7 +70,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The container that the iterator's proxy names.</summary>
-	internal unsafe static void* aun(std._Iterator_base_aux* _This)
+	internal unsafe static void* GetIteratorContainer(std._Iterator_base_aux* _This)
 	{
 		return (void*)(*(int*)(*(int*)_This));
 	}
@@ -81,32 +81,32 @@ internal partial class Module1
 	}
 
 	/// <summary>The root slot: the parent link of the head node.</summary>
-	internal unsafe static int* bcy(std.OrderedSet* _This)
+	internal unsafe static int* GetRootSlot(std.OrderedSet* _This)
 	{
 		return (int*)(*(int*)((int)_This + 24) + 4);
 	}
 
-	internal unsafe static sbyte* bct(std.lo._Node* _Pnode)
+	internal unsafe static sbyte* GetIsNil(std._Tree_nod._Node* _Pnode)
 	{
 		return (sbyte*)((int)_Pnode + 45);
 	}
 
-	internal unsafe static int* bbb(std.lo._Node* _Pnode)
+	internal unsafe static int* GetLeftSlot(std._Tree_nod._Node* _Pnode)
 	{
 		return (int*)_Pnode;
 	}
 
-	internal unsafe static int* bbc(std.lo._Node* _Pnode)
+	internal unsafe static int* GetParentSlot(std._Tree_nod._Node* _Pnode)
 	{
 		return (int*)((int)_Pnode + 4);
 	}
 
-	internal unsafe static int* bbd(std.lo._Node* _Pnode)
+	internal unsafe static int* GetRightSlot(std._Tree_nod._Node* _Pnode)
 	{
 		return (int*)((int)_Pnode + 8);
 	}
 
-	internal unsafe static int* GetSetNodeKeyPtr(std.lo._Node* _Pnode)
+	internal unsafe static int* GetSetNodeKeyPtr(std._Tree_nod._Node* _Pnode)
 	{
 		return (int*)((int)_Pnode + 12);
 	}
@@ -116,14 +116,14 @@ internal partial class Module1
 		return *_Left < *_Right;
 	}
 
-	internal unsafe static std.lo._Node* FindSetMin(std.lo._Node* _Pnode)
+	internal unsafe static std._Tree_nod._Node* FindSetMin(std._Tree_nod._Node* _Pnode)
 	{
-		while (*bct((std.lo._Node*)(*bbb(_Pnode))) == 0)
-			_Pnode = (std.lo._Node*)(*bbb(_Pnode));
+		while (*GetIsNil((std._Tree_nod._Node*)(*GetLeftSlot(_Pnode))) == 0)
+			_Pnode = (std._Tree_nod._Node*)(*GetLeftSlot(_Pnode));
 		return _Pnode;
 	}
 
-	internal unsafe static int* GetLeftChildSlot(std.pn._Node* _Pnode)
+	internal unsafe static int* GetNextNodeSlot(std._List_nod._Node* _Pnode)
 	{
 		return (int*)_Pnode;
 	}
@@ -133,9 +133,9 @@ internal partial class Module1
 		return _Ptr;
 	}
 
-	internal unsafe static std.pn._Node* bjs(uint _Count, std.pn._Node* _Hint)
+	internal unsafe static std._List_nod._Node* AllocateListNodes(uint _Count, std._List_nod._Node* _Hint)
 	{
-		return (std.pn._Node*)malloc(_Count * 12u);
+		return (std._List_nod._Node*)malloc(_Count * 12u);
 	}
 
 	/// <summary>Streams are copied as their 28 raw bytes; closing one clears it.</summary>

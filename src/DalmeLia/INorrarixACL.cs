@@ -93,10 +93,10 @@ namespace DalmeLia
             CopyString(hint, pAccount->Hint, 65);
         }
 
-        /// <summary>A new record from the native heap, laid out by Module1.InitFkBuffers.</summary>
+        /// <summary>A new record from the native heap, laid out by Module1.InitBufferState.</summary>
         public static BufferState* NewAccount()
         {
-            return Module1.InitFkBuffers((BufferState*)Module1.malloc((uint)sizeof(BufferState)));
+            return Module1.InitBufferState((BufferState*)Module1.malloc((uint)sizeof(BufferState)));
         }
     }
 }
