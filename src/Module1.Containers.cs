@@ -15,8 +15,7 @@ internal partial class Module1
 
 	internal unsafe static std.NodeValue* GetNodeValue(std._Tree_nod._Node* _Pnode)
 	{
-		std.NodeValue* result = (std.NodeValue*)((int)_Pnode + 12);
-		return result;
+		return (std.NodeValue*)((int)_Pnode + 12);
 	}
 
 	/// <summary>
@@ -24,8 +23,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint GetContainerSize(std.OrderedSet* _This)
 	{
-		uint num = (uint)(*(int*)((int)_This + 28));
-		return num;
+		return (uint)(*(int*)((int)_This + 28));
 	}
 
 	/// <summary>
@@ -51,8 +49,7 @@ internal partial class Module1
 
 	internal unsafe static int* ToPointer(std.NodeValue* _Val)
 	{
-		int* ptr = (int*)_Val;
-		return ptr;
+		return (int*)_Val;
 	}
 
 	internal unsafe static std.OrderedSet.const_iterator* ClearConstIterator(std.OrderedSet.const_iterator* _This)
@@ -68,37 +65,31 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.NodeValue* DereferenceConst(std.OrderedSet.const_iterator* _This)
 	{
-		bool flag = IsIteratorValid((std._Iterator_base_aux*)_This);
-		if (!flag)
+		if (!IsIteratorValid((std._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
-		bool flag2 = *(int*)((int)_This + 4) == *(int*)((int)GetIteratorContainer((std._Iterator_base_aux*)_This) + 24);
-		if (flag2)
+		if (*(int*)((int)_This + 4) == *(int*)((int)GetIteratorContainer((std._Iterator_base_aux*)_This) + 24))
 		{
 			_invalid_parameter_noinfo();
 		}
-		std.NodeValue* ptr = GetNodeValue((std._Tree_nod._Node*)(*(int*)((int)_This + 4)));
-		return ptr;
+		return GetNodeValue((std._Tree_nod._Node*)(*(int*)((int)_This + 4)));
 	}
 
 	internal unsafe static std.OrderedSet.const_iterator* IncrementConst(std.OrderedSet.const_iterator* _This)
 	{
-		std.OrderedSet.const_iterator* ptr = _This;
-		AdvanceConstIterator(ptr);
-		return ptr;
+		AdvanceConstIterator(_This);
+		return _This;
 	}
 
 	internal unsafe static CSocketForward** GetListNodeValue(std._List_nod._Node* _Pnode)
 	{
-		CSocketForward** ptr = (CSocketForward**)((int)_Pnode + 8);
-		return ptr;
+		return (CSocketForward**)((int)_Pnode + 8);
 	}
 
 	internal unsafe static std._List_nod._Node* AllocateNodes(std.ListNodeAllocator* _This, uint _Count)
 	{
-		std._List_nod._Node* node = AllocateListNodes(_Count, null);
-		return node;
+		return AllocateListNodes(_Count, null);
 	}
 
 	internal unsafe static void ConstructNodePtr(std.NodeAllocatorBase* _This, std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
@@ -117,15 +108,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.MapContainer.MapConstIterator* InitPointerListIterator(std.MapContainer.MapConstIterator* _This, std._List_nod._Node* _Pnode, std.MapContainer* _Plist)
 	{
-		std.MapContainer.MapConstIterator* ptr = _This;
-		ResetIteratorWrap((std.IteratorWrapBase*)ptr);
-		*(int*)((int)ptr + 4) = (int)_Pnode;
+		ResetIteratorWrap((std.IteratorWrapBase*)_This);
+		*(int*)((int)_This + 4) = (int)_Pnode;
 		if (_Plist == null)
 		{
 			_invalid_parameter_noinfo();
 		}
-		SetIteratorContainer((std._Iterator_base_aux*)ptr, (std._Container_base_aux*)_Plist);
-		return ptr;
+		SetIteratorContainer((std._Iterator_base_aux*)_This, (std._Container_base_aux*)_Plist);
+		return _This;
 	}
 
 	/// <summary>
@@ -134,26 +124,21 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.MapContainer.MapConstIterator* IncrementPointerListIterator(std.MapContainer.MapConstIterator* _This)
 	{
-		std.MapContainer.MapConstIterator* ptr = _This;
-		bool flag = IsIteratorValid((std._Iterator_base_aux*)ptr);
-		if (!flag)
+		if (!IsIteratorValid((std._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
-		bool flag2 = *(int*)((int)ptr + 4) == *(int*)((int)GetIteratorContainer((std._Iterator_base_aux*)ptr) + 20);
-		if (flag2)
+		if (*(int*)((int)_This + 4) == *(int*)((int)GetIteratorContainer((std._Iterator_base_aux*)_This) + 20))
 		{
 			_invalid_parameter_noinfo();
 		}
-		*(int*)((int)ptr + 4) = *(int*)GetNextNodeSlot((std._List_nod._Node*)(*(int*)((int)ptr + 4)));
-		return ptr;
+		*(int*)((int)_This + 4) = *(int*)GetNextNodeSlot((std._List_nod._Node*)(*(int*)((int)_This + 4)));
+		return _This;
 	}
 
 	internal unsafe static std._List_nod._Node* GetIteratorNode(std.MapContainer.MapConstIterator* _This)
 	{
-		std.MapContainer.MapConstIterator* ptr = _This;
-		std._List_nod._Node* ptr2 = (std._List_nod._Node*)(*(int*)((int)ptr + 4));
-		return ptr2;
+		return (std._List_nod._Node*)(*(int*)((int)_This + 4));
 	}
 
 	internal unsafe static std.IteratorWrapBase* ResetIteratorWrap(std.IteratorWrapBase* _This)
@@ -170,15 +155,13 @@ internal partial class Module1
 
 	internal unsafe static uint GetContainerMaxSize(std.OrderedSet* _This)
 	{
-		uint num = GetSizeLimitMax((std.SetValueAllocator*)((int)_This + 20));
-		return num;
+		return GetSizeLimitMax((std.SetValueAllocator*)((int)_This + 20));
 	}
 
 	internal unsafe static std.OrderedSet.iterator* IncrementTreeIterator(std.OrderedSet.iterator* _This)
 	{
 		IncrementConst((std.OrderedSet.const_iterator*)_This);
-		std.OrderedSet.iterator* ptr = _This;
-		return ptr;
+		return _This;
 	}
 
 	/// <summary>
@@ -187,17 +170,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void AdvanceConstIterator(std.OrderedSet.const_iterator* _This)
 	{
-		bool flag = IsIteratorValid((std._Iterator_base_aux*)_This);
-		if (!flag)
+		if (!IsIteratorValid((std._Iterator_base_aux*)_This))
 		{
 			_invalid_parameter_noinfo();
 		}
-		bool flag2 = *GetIsNil((std._Tree_nod._Node*)(*(int*)((int)_This + 4))) == 0;
-		if (!flag2)
+		if (*GetIsNil((std._Tree_nod._Node*)(*(int*)((int)_This + 4))) != 0)
 		{
 			*(int*)((int)_This + 4) = *(int*)GetRightSlot((std._Tree_nod._Node*)(*(int*)((int)_This + 4)));
-			bool flag3 = *GetIsNil((std._Tree_nod._Node*)(*(int*)((int)_This + 4))) != 0;
-			if (flag3)
+			if (*GetIsNil((std._Tree_nod._Node*)(*(int*)((int)_This + 4))) != 0)
 			{
 				_invalid_parameter_noinfo();
 			}
@@ -218,8 +198,7 @@ internal partial class Module1
 				}
 				*(int*)((int)_This + 4) = (int)_Node;
 			}
-			bool flag4 = *GetIsNil((std._Tree_nod._Node*)(*(int*)((int)_This + 4))) != 0;
-			if (flag4)
+			if (*GetIsNil((std._Tree_nod._Node*)(*(int*)((int)_This + 4))) != 0)
 			{
 				_invalid_parameter_noinfo();
 			}
@@ -232,8 +211,7 @@ internal partial class Module1
 
 	internal unsafe static uint GetListMaxSize(std.MapContainer* _This)
 	{
-		uint num = GetAllocatorLimitMax((std.NativeValue*)((int)_This + 16));
-		return num;
+		return GetAllocatorLimitMax((std.NativeValue*)((int)_This + 16));
 	}
 
 	internal unsafe static void ConstructSocketPtr(std.NativeValue* _This, CSocketForward** _Ptr, CSocketForward** _Val)
@@ -275,8 +253,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void CreateNodePtr(std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
 	{
-		void* _Vptr = _Ptr;
-		std._List_nod._Node** ptr = (std._List_nod._Node**)AllocatePlacement(4u, _Vptr);
+		std._List_nod._Node** ptr = (std._List_nod._Node**)AllocatePlacement(4u, _Ptr);
 		if (ptr != null)
 		{
 			*(int*)ptr = *(int*)_Val;
@@ -297,8 +274,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void CreateSocketPtr(CSocketForward** _Ptr, CSocketForward** _Val)
 	{
-		void* _Vptr = _Ptr;
-		CSocketForward** ptr = (CSocketForward**)AllocatePlacement(4u, _Vptr);
+		CSocketForward** ptr = (CSocketForward**)AllocatePlacement(4u, _Ptr);
 		if (ptr != null)
 		{
 			*(int*)ptr = *(int*)_Val;
@@ -322,23 +298,21 @@ internal partial class Module1
 			return;
 		}
 		object obj = null;
-		DalmeLia.LANG_CONTROL_MAP lANG_CONTROL_MAP = null;
-		DalmeLia.LANG_CONTROL_MAP[] array = null;
+		DalmeLia.LANG_CONTROL_MAP map = null;
 		System.Reflection.PropertyInfo propertyInfo = null;
 		string stringFromXML = null;
 		int i;
-		for (array = maps, i = 0; i < array.Length; i++)
+		for (i = 0; i < maps.Length; i++)
 		{
-			lANG_CONTROL_MAP = array[i];
-			obj = lANG_CONTROL_MAP.control;
-			propertyInfo = null;
+			map = maps[i];
+			obj = map.control;
 			propertyInfo = obj.GetType().GetProperty("Font");
 			if (propertyInfo != null)
 			{
 				propertyInfo.SetValue(obj, pLang.GetFont(), null);
 			}
-			stringFromXML = pLang.GetStringFromXML(lANG_CONTROL_MAP.strID);
-			if (!(stringFromXML == ""))
+			stringFromXML = pLang.GetStringFromXML(map.strID);
+			if (stringFromXML != "")
 			{
 				obj.GetType().GetProperty("Text").SetValue(obj, stringFromXML, null);
 			}
@@ -350,9 +324,8 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static CMD_PARAM_GET_DONGLE_LIMIT* InitDongleLimitParam(CMD_PARAM_GET_DONGLE_LIMIT* _This)
 	{
-		CMD_PARAM_GET_DONGLE_LIMIT* ptr = _This;
-		*(int*)ptr = 200;
-		return ptr;
+		*(int*)_This = 200;
+		return _This;
 	}
 
 	/// <summary>
@@ -365,23 +338,21 @@ internal partial class Module1
 			return;
 		}
 		object obj = null;
-		DalmeLia.LANG_CONTROL_MAP lANG_CONTROL_MAP = null;
-		DalmeLia.LANG_CONTROL_MAP[] array = null;
+		DalmeLia.LANG_CONTROL_MAP map = null;
 		System.Reflection.PropertyInfo propertyInfo = null;
 		string stringFromXML = null;
 		int i;
-		for (array = maps, i = 0; i < array.Length; i++)
+		for (i = 0; i < maps.Length; i++)
 		{
-			lANG_CONTROL_MAP = array[i];
-			obj = lANG_CONTROL_MAP.control;
-			propertyInfo = null;
+			map = maps[i];
+			obj = map.control;
 			propertyInfo = obj.GetType().GetProperty("Font");
 			if (propertyInfo != null)
 			{
 				propertyInfo.SetValue(obj, pLang.GetFont(), null);
 			}
-			stringFromXML = pLang.GetStringFromXML(lANG_CONTROL_MAP.strID);
-			if (!(stringFromXML == ""))
+			stringFromXML = pLang.GetStringFromXML(map.strID);
+			if (stringFromXML != "")
 			{
 				obj.GetType().GetProperty("Text").SetValue(obj, stringFromXML, null);
 			}
@@ -398,23 +369,21 @@ internal partial class Module1
 			return;
 		}
 		object obj = null;
-		DalmeLia.LANG_CONTROL_MAP lANG_CONTROL_MAP = null;
-		DalmeLia.LANG_CONTROL_MAP[] array = null;
+		DalmeLia.LANG_CONTROL_MAP map = null;
 		System.Reflection.PropertyInfo propertyInfo = null;
 		string stringFromXML = null;
 		int i;
-		for (array = maps, i = 0; i < array.Length; i++)
+		for (i = 0; i < maps.Length; i++)
 		{
-			lANG_CONTROL_MAP = array[i];
-			obj = lANG_CONTROL_MAP.control;
-			propertyInfo = null;
+			map = maps[i];
+			obj = map.control;
 			propertyInfo = obj.GetType().GetProperty("Font");
 			if (propertyInfo != null)
 			{
 				propertyInfo.SetValue(obj, pLang.GetFont(), null);
 			}
-			stringFromXML = pLang.GetStringFromXML(lANG_CONTROL_MAP.strID);
-			if (!(stringFromXML == ""))
+			stringFromXML = pLang.GetStringFromXML(map.strID);
+			if (stringFromXML != "")
 			{
 				obj.GetType().GetProperty("Text").SetValue(obj, stringFromXML, null);
 			}
@@ -431,23 +400,21 @@ internal partial class Module1
 			return;
 		}
 		object obj = null;
-		DalmeLia.LANG_CONTROL_MAP lANG_CONTROL_MAP = null;
-		DalmeLia.LANG_CONTROL_MAP[] array = null;
+		DalmeLia.LANG_CONTROL_MAP map = null;
 		System.Reflection.PropertyInfo propertyInfo = null;
 		string stringFromXML = null;
 		int i;
-		for (array = maps, i = 0; i < array.Length; i++)
+		for (i = 0; i < maps.Length; i++)
 		{
-			lANG_CONTROL_MAP = array[i];
-			obj = lANG_CONTROL_MAP.control;
-			propertyInfo = null;
+			map = maps[i];
+			obj = map.control;
 			propertyInfo = obj.GetType().GetProperty("Font");
 			if (propertyInfo != null)
 			{
 				propertyInfo.SetValue(obj, pLang.GetFont(), null);
 			}
-			stringFromXML = pLang.GetStringFromXML(lANG_CONTROL_MAP.strID);
-			if (!(stringFromXML == ""))
+			stringFromXML = pLang.GetStringFromXML(map.strID);
+			if (stringFromXML != "")
 			{
 				obj.GetType().GetProperty("Text").SetValue(obj, stringFromXML, null);
 			}
@@ -456,9 +423,8 @@ internal partial class Module1
 
 	internal unsafe static FixedBuffer32* ZeroFixedBuffer32(FixedBuffer32* _This)
 	{
-		FixedBuffer32* ptr = _This;
-		memset((void*)ptr, 0, 32u);
-		return ptr;
+		memset(_This, 0, 32u);
+		return _This;
 	}
 
 	/// <summary>
@@ -468,24 +434,16 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static byte HexDigitValue(FixedBuffer32* _This, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
-		bool flag = _Ch > '9';
-		if (flag)
+		if (_Ch > '9')
 		{
-			int num = (int)((ushort)_Ch);
-			int num2 = 95;
-			_Ch = (char)(num & num2);
-			int num3 = (int)_Ch;
-			int num4 = 55;
-			_Ch = (char)(num3 - num4);
+			_Ch = (char)(_Ch & 95);
+			_Ch = (char)(_Ch - 55);
 		}
 		else
 		{
-			int num5 = (int)_Ch;
-			int num6 = 48;
-			_Ch = (char)(num5 - num6);
+			_Ch = (char)(_Ch - 48);
 		}
-		byte b = (byte)_Ch;
-		return b;
+		return (byte)_Ch;
 	}
 
 	/// <summary>
@@ -498,23 +456,21 @@ internal partial class Module1
 			return;
 		}
 		object obj = null;
-		DalmeLia.LANG_CONTROL_MAP lANG_CONTROL_MAP = null;
-		DalmeLia.LANG_CONTROL_MAP[] array = null;
+		DalmeLia.LANG_CONTROL_MAP map = null;
 		System.Reflection.PropertyInfo propertyInfo = null;
 		string stringFromXML = null;
 		int i;
-		for (array = maps, i = 0; i < array.Length; i++)
+		for (i = 0; i < maps.Length; i++)
 		{
-			lANG_CONTROL_MAP = array[i];
-			obj = lANG_CONTROL_MAP.control;
-			propertyInfo = null;
+			map = maps[i];
+			obj = map.control;
 			propertyInfo = obj.GetType().GetProperty("Font");
 			if (propertyInfo != null)
 			{
 				propertyInfo.SetValue(obj, pLang.GetFont(), null);
 			}
-			stringFromXML = pLang.GetStringFromXML(lANG_CONTROL_MAP.strID);
-			if (!(stringFromXML == ""))
+			stringFromXML = pLang.GetStringFromXML(map.strID);
+			if (stringFromXML != "")
 			{
 				obj.GetType().GetProperty("Text").SetValue(obj, stringFromXML, null);
 			}
@@ -527,11 +483,10 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static CMD_PARAM_SET_KEEP_DAY* InitKeepDayParam(CMD_PARAM_SET_KEEP_DAY* _This)
 	{
-		CMD_PARAM_SET_KEEP_DAY* ptr = _This;
-		*(int*)ptr = 0;
-		*(int*)((int)ptr + 4) = 30;
-		memset((void*)((int)ptr + 8), 0, 128u);
-		return ptr;
+		*(int*)_This = 0;
+		*(int*)((int)_This + 4) = 30;
+		memset((void*)((int)_This + 8), 0, 128u);
+		return _This;
 	}
 
 	/// <summary>
@@ -543,38 +498,33 @@ internal partial class Module1
 	internal unsafe static int EnsureArrayCapacity(array_list* arr, int max)
 	{
 		int result;
-		array_list* ptr = arr;
-		bool flag = max < *(int*)((int)ptr + 8);
-		if (flag)
+		if (max < *(int*)((int)arr + 8))
 		{
 			result = 0;
 		}
 		else
 		{
-			int num = *(int*)((int)ptr + 8) << 1;
-			int num2 = max;
+			int num = *(int*)((int)arr + 8) << 1;
 			int num3;
-			if (num <= num2)
+			if (num <= max)
 			{
 				num3 = max;
 			}
 			else
 			{
-				num3 = *(int*)((int)ptr + 8) << 1;
+				num3 = *(int*)((int)arr + 8) << 1;
 			}
-			int num4 = num3;
-			void* ptr2 = realloc((void*)(*(int*)ptr), (uint)(num4 * 4));
-			bool flag2 = ptr2 == null;
-			if (flag2)
+			void* ptr2 = realloc((void*)(*(int*)arr), (uint)(num3 * 4));
+			if (ptr2 == null)
 			{
 				result = -1;
 			}
 			else
 			{
-				*(int*)ptr = (int)ptr2;
+				*(int*)arr = (int)ptr2;
 				// New slots are zeroed so unset indexes read as null.
-				memset((void*)(*(int*)ptr + *(int*)((int)ptr + 8) * 4), 0, (uint)((num4 - *(int*)((int)ptr + 8)) * 4));
-				*(int*)((int)ptr + 8) = num4;
+				memset((void*)(*(int*)arr + *(int*)((int)arr + 8) * 4), 0, (uint)((num3 - *(int*)((int)arr + 8)) * 4));
+				*(int*)((int)arr + 8) = num3;
 				result = 0;
 			}
 		}
@@ -583,14 +533,12 @@ internal partial class Module1
 
 	internal unsafe static int array_list_add(array_list* arr, void* data)
 	{
-		int num = array_list_put_idx(arr, *(int*)((int)arr + 4), data);
-		return num;
+		return array_list_put_idx(arr, *(int*)((int)arr + 4), data);
 	}
 
 	internal unsafe static int array_list_length(array_list* arr)
 	{
-		int num = *(int*)((int)arr + 4);
-		return num;
+		return *(int*)((int)arr + 4);
 	}
 
 	internal static void mc_set_debug(int debug)
@@ -600,8 +548,7 @@ internal partial class Module1
 
 	internal static int mc_get_debug()
 	{
-		int num = Module1.mc_debug;
-		return num;
+		return Module1.mc_debug;
 	}
 
 	internal static void mc_set_syslog(int syslog)
@@ -614,8 +561,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static json_object* json_object_get(json_object* jso)
 	{
-		bool flag = jso != null;
-		if (flag)
+		if (jso != null)
 		{
 			*(int*)((int)jso + 12) = *(int*)((int)jso + 12) + 1;
 		}
@@ -629,7 +575,7 @@ internal partial class Module1
 	internal unsafe static void FreeJsonObjectShell(json_object* jso)
 	{
 		printbuf_free((printbuf*)(*(int*)((int)jso + 16)));
-		free((void*)jso);
+		free(jso);
 	}
 
 	/// <summary>
@@ -641,8 +587,7 @@ internal partial class Module1
 	{
 		json_object* result;
 		json_object* ptr = (json_object*)calloc(32u, 1u);
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			result = default(json_object*);
 		}
@@ -658,14 +603,12 @@ internal partial class Module1
 
 	internal unsafe static int json_object_is_type(json_object* jso, json_type type)
 	{
-		int num = ((*(int*)jso == (int)type) ? 1 : 0);
-		return num;
+		return ((*(int*)jso == (int)type) ? 1 : 0);
 	}
 
 	internal unsafe static json_type json_object_get_type(json_object* jso)
 	{
-		json_type type = (json_type)(*(int*)jso);
-		return type;
+		return (json_type)(*(int*)jso);
 	}
 
 	/// <summary>
@@ -689,15 +632,13 @@ internal partial class Module1
 	internal unsafe static lh_table* json_object_get_object(json_object* jso)
 	{
 		lh_table* result;
-		bool flag = jso == null;
-		if (flag)
+		if (jso == null)
 		{
 			result = default(lh_table*);
 		}
 		else
 		{
-			bool flag2 = *(int*)jso == 4;
-			if (!flag2)
+			if (*(int*)jso != (int)json_type.json_type_object)
 			{
 				result = default(lh_table*);
 			}
@@ -717,31 +658,25 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void json_object_object_add(json_object* jso, sbyte* key, json_object* val)
 	{
-		void* k = (void*)key;
-		lh_table_delete((lh_table*)(*(int*)((int)jso + 24)), k);
-		void* k2 = (void*)strdup(key);
-		lh_table_insert((lh_table*)(*(int*)((int)jso + 24)), k2, (void*)val);
+		lh_table_delete((lh_table*)(*(int*)((int)jso + 24)), key);
+		lh_table_insert((lh_table*)(*(int*)((int)jso + 24)), strdup(key), val);
 	}
 
 	internal unsafe static json_object* json_object_object_get(json_object* jso, sbyte* key)
 	{
-		void* k = (void*)key;
-		json_object* ptr = (json_object*)lh_table_lookup((lh_table*)(*(int*)((int)jso + 24)), k);
-		return ptr;
+		return (json_object*)lh_table_lookup((lh_table*)(*(int*)((int)jso + 24)), key);
 	}
 
 	internal unsafe static void json_object_object_del(json_object* jso, sbyte* key)
 	{
-		void* k = (void*)key;
-		lh_table_delete((lh_table*)(*(int*)((int)jso + 24)), k);
+		lh_table_delete((lh_table*)(*(int*)((int)jso + 24)), key);
 	}
 
 	internal unsafe static json_object* json_object_new_boolean(int b)
 	{
 		json_object* result;
 		json_object* ptr = NewJsonObject(json_type.json_type_boolean);
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			result = default(json_object*);
 		}
@@ -761,8 +696,7 @@ internal partial class Module1
 	internal unsafe static int json_object_get_boolean(json_object* jso)
 	{
 		int result;
-		bool flag = jso == null;
-		if (flag)
+		if (jso == null)
 		{
 			result = 0;
 		}
@@ -770,16 +704,16 @@ internal partial class Module1
 		{
 			switch (*(int*)jso)
 			{
-			case 1:
+			case (int)json_type.json_type_boolean:
 				result = *(int*)((int)jso + 24);
 				break;
-			case 2:
+			case (int)json_type.json_type_double:
 				result = ((*(double*)((int)jso + 24) != 0.0) ? 1 : 0);
 				break;
-			case 3:
+			case (int)json_type.json_type_int:
 				result = ((*(int*)((int)jso + 24) != 0) ? 1 : 0);
 				break;
-			case 6:
+			case (int)json_type.json_type_string:
 				result = ((strlen((sbyte*)(*(int*)((int)jso + 24))) != 0) ? 1 : 0);
 				break;
 			default:
@@ -794,8 +728,7 @@ internal partial class Module1
 	{
 		json_object* result;
 		json_object* ptr = NewJsonObject(json_type.json_type_int);
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			result = default(json_object*);
 		}
@@ -812,8 +745,7 @@ internal partial class Module1
 	{
 		json_object* result;
 		json_object* ptr = NewJsonObject(json_type.json_type_double);
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			result = default(json_object*);
 		}
@@ -842,8 +774,7 @@ internal partial class Module1
 	{
 		json_object* result;
 		json_object* ptr = NewJsonObject(json_type.json_type_string);
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			result = default(json_object*);
 		}
@@ -864,8 +795,7 @@ internal partial class Module1
 	{
 		json_object* result;
 		json_object* ptr = NewJsonObject(json_type.json_type_string);
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			result = default(json_object*);
 		}
@@ -886,15 +816,13 @@ internal partial class Module1
 	internal unsafe static sbyte* json_object_get_string(json_object* jso)
 	{
 		sbyte* result;
-		bool flag = jso == null;
-		if (flag)
+		if (jso == null)
 		{
 			result = default(sbyte*);
 		}
 		else
 		{
-			bool flag2 = *(int*)jso == 6;
-			if (!flag2)
+			if (*(int*)jso != (int)json_type.json_type_string)
 			{
 				result = json_object_to_json_string(jso);
 			}
@@ -921,15 +849,13 @@ internal partial class Module1
 	internal unsafe static array_list* json_object_get_array(json_object* jso)
 	{
 		array_list* result;
-		bool flag = jso == null;
-		if (flag)
+		if (jso == null)
 		{
 			result = default(array_list*);
 		}
 		else
 		{
-			bool flag2 = *(int*)jso == 5;
-			if (!flag2)
+			if (*(int*)jso != (int)json_type.json_type_array)
 			{
 				result = default(array_list*);
 			}
@@ -944,8 +870,7 @@ internal partial class Module1
 
 	internal unsafe static int json_object_array_length(json_object* jso)
 	{
-		int num = array_list_length((array_list*)(*(int*)((int)jso + 24)));
-		return num;
+		return array_list_length((array_list*)(*(int*)((int)jso + 24)));
 	}
 
 	/// <summary>
@@ -953,30 +878,24 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int json_object_array_add(json_object* jso, json_object* val)
 	{
-		void* data = (void*)val;
-		int num = array_list_add((array_list*)(*(int*)((int)jso + 24)), data);
-		return num;
+		return array_list_add((array_list*)(*(int*)((int)jso + 24)), val);
 	}
 
 	internal unsafe static int json_object_array_put_idx(json_object* jso, int idx, json_object* val)
 	{
-		void* data = (void*)val;
-		int num = array_list_put_idx((array_list*)(*(int*)((int)jso + 24)), idx, data);
-		return num;
+		return array_list_put_idx((array_list*)(*(int*)((int)jso + 24)), idx, val);
 	}
 
 	internal unsafe static json_object* json_object_array_get_idx(json_object* jso, int idx)
 	{
-		json_object* ptr = (json_object*)array_list_get_idx((array_list*)(*(int*)((int)jso + 24)), idx);
-		return ptr;
+		return (json_object*)array_list_get_idx((array_list*)(*(int*)((int)jso + 24)), idx);
 	}
 
 	internal unsafe static json_tokener* json_tokener_new()
 	{
 		json_tokener* result;
 		json_tokener* ptr = (json_tokener*)calloc(1u, 676u);
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			result = default(json_tokener*);
 		}
@@ -994,12 +913,11 @@ internal partial class Module1
 		// Reset runs first so objects held at each depth are released. Reset tolerates a null
 		// tokener, but the print buffer is only freed for a non-null one.
 		json_tokener_reset(tok);
-		bool flag = tok != null;
-		if (flag)
+		if (tok != null)
 		{
 			printbuf_free((printbuf*)(*(int*)((int)tok + 4)));
 		}
-		free((void*)tok);
+		free(tok);
 	}
 
 	/// <summary>
@@ -1019,8 +937,7 @@ internal partial class Module1
 
 	internal unsafe static void json_tokener_reset(json_tokener* tok)
 	{
-		bool flag = tok == null;
-		if (!flag)
+		if (tok != null)
 		{
 			// Unwinds from the current depth at offset 8 down to 0 so every nested record is
 			// cleared. Depth and the error field read by json_tokener_parse then go back to 0.
@@ -1042,8 +959,7 @@ internal partial class Module1
 	{
 		json_tokener* ptr = json_tokener_new();
 		json_object* val = json_tokener_parse_ex(ptr, str, -1);
-		bool flag = *(int*)((int)ptr + 24) != 0;
-		if (flag)
+		if (*(int*)((int)ptr + 24) != 0)
 		{
 			val = (json_object*)(-(*(int*)((int)ptr + 24)));
 		}
@@ -1071,12 +987,11 @@ internal partial class Module1
 			{
 				num2 = num;
 			}
-			uint num3 = num2;
-			sbyte* ptr = (sbyte*)malloc(num3 + 1u);
+			sbyte* ptr = (sbyte*)malloc(num2 + 1u);
 			if (ptr != null)
 			{
-				memcpy((void*)ptr, (void*)str, num3);
-				*(sbyte*)((int)ptr + (int)num3) = 0;
+				memcpy(ptr, str, num2);
+				*(sbyte*)((int)ptr + (int)num2) = 0;
 			}
 			result = ptr;
 		}
@@ -1094,24 +1009,21 @@ internal partial class Module1
 	internal unsafe static int json_object_to_file(sbyte* filename, json_object* obj)
 	{
 		int result;
-		bool flag = obj == null;
-		if (flag)
+		if (obj == null)
 		{
 			result = -1;
 		}
 		else
 		{
 			int num = _open(filename, 769, 420);
-			bool flag2 = num < 0;
-			if (flag2)
+			if (num < 0)
 			{
 				result = -1;
 			}
 			else
 			{
 				sbyte* ptr = json_object_to_json_string(obj);
-				bool flag3 = ptr == null;
-				if (flag3)
+				if (ptr == null)
 				{
 					close(num);
 					result = -1;
@@ -1123,8 +1035,7 @@ internal partial class Module1
 					while (num2 < num3)
 					{
 						int num4 = write(num, (void*)((int)ptr + (int)num2), num3 - num2);
-						bool flag4 = num4 < 0;
-						if (flag4)
+						if (num4 < 0)
 						{
 							// The descriptor is closed before a failed write is reported.
 							close(num);
@@ -1146,14 +1057,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint lh_ptr_hash(void* k)
 	{
-		void* value = k;
-		return (uint)(int)((uint)((int)value * -1640562687) >> 4);
+		return (uint)((int)k * -1640562687) >> 4;
 	}
 
 	internal unsafe static int lh_ptr_equal(void* k1, void* k2)
 	{
-		int num = ((k1 == k2) ? 1 : 0);
-		return num;
+		return ((k1 == k2) ? 1 : 0);
 	}
 
 	/// <summary>
@@ -1174,8 +1083,7 @@ internal partial class Module1
 
 	internal unsafe static int lh_char_equal(void* k1, void* k2)
 	{
-		int num = ((strcmp((sbyte*)k1, (sbyte*)k2) == 0) ? 1 : 0);
-		return num;
+		return ((strcmp((sbyte*)k1, (sbyte*)k2) == 0) ? 1 : 0);
 	}
 
 	/// <summary>
@@ -1197,15 +1105,14 @@ internal partial class Module1
 		*(int*)((int)t + 36) = *(int*)((int)ptr + 36);
 		*(int*)((int)t + 12) = *(int*)((int)t + 12) + 1;
 		// Only the temporary struct is freed here, because its bucket array now belongs to t.
-		free((void*)ptr);
+		free(ptr);
 	}
 
 	internal unsafe static void* lh_table_lookup(lh_table* t, void* k)
 	{
 		void* result;
 		lh_entry* ptr = lh_table_lookup_entry(t, k);
-		bool flag = ptr != null;
-		if (flag)
+		if (ptr != null)
 		{
 			void* value = (void*)(*(int*)((int)ptr + 4));
 			result = value;
@@ -1221,8 +1128,7 @@ internal partial class Module1
 	{
 		int result;
 		lh_entry* ptr = lh_table_lookup_entry(t, k);
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			result = -1;
 		}
@@ -1242,8 +1148,7 @@ internal partial class Module1
 	{
 		printbuf* result;
 		printbuf* ptr = (printbuf*)calloc(1u, 12u);
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			result = default(printbuf*);
 		}
@@ -1252,10 +1157,9 @@ internal partial class Module1
 			*(int*)((int)ptr + 8) = 32;
 			*(int*)((int)ptr + 4) = 0;
 			*(int*)ptr = (int)malloc((uint)(*(int*)((int)ptr + 8)));
-			bool flag2 = *(int*)ptr == 0;
-			if (flag2)
+			if (*(int*)ptr == 0)
 			{
-				free((void*)ptr);
+				free(ptr);
 				result = default(printbuf*);
 			}
 			else
@@ -1286,7 +1190,7 @@ internal partial class Module1
 		int num = vsprintf(ptr, fmt, ap);
 		if (num < 0)
 		{
-			free((void*)ptr);
+			free(ptr);
 		}
 		else
 		{
@@ -1297,11 +1201,10 @@ internal partial class Module1
 
 	internal unsafe static void printbuf_free(printbuf* p)
 	{
-		bool flag = p != null;
-		if (flag)
+		if (p != null)
 		{
 			free((void*)(*(int*)p));
-			free((void*)p);
+			free(p);
 		}
 	}
 }

@@ -6,14 +6,11 @@ internal partial class Module1 {
     internal static void ApplyLocalizedControlsPass1(CMultiLanguage pLang, DalmeLia.LANG_CONTROL_MAP[] maps) {
         System.Reflection.PropertyInfo pi = null;
         string s = null;
-        DalmeLia.LANG_CONTROL_MAP m = null;
 
         if (pLang == null) return;
 
         foreach (var map in maps) {
-            m = map;
-            object c = m.control;
-            pi = null;
+            object c = map.control;
             //设置控件字体
             pi = c.GetType().GetProperty("Font");
             if (pi != null) {
@@ -21,7 +18,7 @@ internal partial class Module1 {
             }
 
             //设置控件文字
-            s = pLang.GetStringFromXML(m.strID);
+            s = pLang.GetStringFromXML(map.strID);
             // An empty lookup result keeps the control's existing text instead of blanking it.
             if (s == "") continue;
             c.GetType().GetProperty("Text").SetValue(c, s, null);
@@ -54,19 +51,16 @@ internal partial class Module1 {
     internal static void ApplyLocalizedControlsPass2(CMultiLanguage pLang, DalmeLia.LANG_CONTROL_MAP[] maps) {
         System.Reflection.PropertyInfo pi = null;
         string s = null;
-        DalmeLia.LANG_CONTROL_MAP m = null;
         if (pLang == null) return;
         foreach (var map in maps) {
-            m = map;
-            object c = m.control;
-            pi = null;
+            object c = map.control;
             //设置控件字体
             pi = c.GetType().GetProperty("Font");
             if (pi != null) {
                 pi.SetValue(c, pLang.GetFont(), null);
             }
             //设置控件文字
-            s = pLang.GetStringFromXML(m.strID);
+            s = pLang.GetStringFromXML(map.strID);
             if (s == "") continue;
             c.GetType().GetProperty("Text").SetValue(c, s, null);
         }
@@ -75,19 +69,16 @@ internal partial class Module1 {
     internal static void ApplyLocalizedControlsPass3(CMultiLanguage pLang, DalmeLia.LANG_CONTROL_MAP[] maps) {
         System.Reflection.PropertyInfo pi = null;
         string s = null;
-        DalmeLia.LANG_CONTROL_MAP m = null;
         if (pLang == null) return;
         foreach (var map in maps) {
-            m = map;
-            object c = m.control;
-            pi = null;
+            object c = map.control;
             //设置控件字体
             pi = c.GetType().GetProperty("Font");
             if (pi != null) {
                 pi.SetValue(c, pLang.GetFont(), null);
             }
             //设置控件文字
-            s = pLang.GetStringFromXML(m.strID);
+            s = pLang.GetStringFromXML(map.strID);
             if (s == "") continue;
             c.GetType().GetProperty("Text").SetValue(c, s, null);
         }
@@ -96,19 +87,16 @@ internal partial class Module1 {
     internal static void ApplyLocalizedControlsPass4(CMultiLanguage pLang, DalmeLia.LANG_CONTROL_MAP[] maps) {
         System.Reflection.PropertyInfo pi = null;
         string s = null;
-        DalmeLia.LANG_CONTROL_MAP m = null;
         if (pLang == null) return;
         foreach (var map in maps) {
-            m = map;
-            object c = m.control;
-            pi = null;
+            object c = map.control;
             //设置控件字体
             pi = c.GetType().GetProperty("Font");
             if (pi != null) {
                 pi.SetValue(c, pLang.GetFont(), null);
             }
             //设置控件文字
-            s = pLang.GetStringFromXML(m.strID);
+            s = pLang.GetStringFromXML(map.strID);
             if (s == "") continue;
             c.GetType().GetProperty("Text").SetValue(c, s, null);
         }
@@ -119,26 +107,23 @@ internal partial class Module1 {
     /// gives "1.50 KB", exactly 1024 stays "1024.00 Bytes", and negative input stays in Bytes.
     /// </summary>
     internal static string FormatBytesValueToString(long bytes) {
-        string[] unitNames = null;
         float v = 0;
         uint i = 0;
         string[] units = null;
 
-        unitNames = new string[] { " Bytes", " KB", " MB", " GB", " TB" };
-        units = unitNames;
+        units = new string[] { " Bytes", " KB", " MB", " GB", " TB" };
 
         //按字节大小转化
         i = 0;
         v = bytes;
         while (v > 1024) {
-            v = (float)(v / (double)1024);
+            v = v / 1024;
             i++;
             if (i == 4) break;
         }
 
         //格式化到小数点后2位
-        var temp0 = string.Format("{0:f2}", v) + units[i];
-        return temp0;
+        return string.Format("{0:f2}", v) + units[i];
     }
 
     internal static unsafe CSocketForward.CALLBACK_TABLE* ClearCallbackTable(CSocketForward.CALLBACK_TABLE* result) {
@@ -213,8 +198,7 @@ internal partial class Module1 {
             t->hThread = 0;
         }
         LeaveCriticalSection(&t->mu);
-        uint name = 0u;
-        return name;
+        return 0u;
     }
 
     /// <summary>
