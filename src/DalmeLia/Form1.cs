@@ -1057,24 +1057,21 @@ namespace DalmeLia
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool IsWebStarted()
         {
-            bool bret = m_pWebServer.IsStarted();
-            return bret;
+            return m_pWebServer.IsStarted();
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public bool IsBackupServerStarted()
         {
             // Any non-zero value of m_bSVRStarted counts as started.
-            bool bret = m_bSVRStarted != 0;
-            return bret;
+            return m_bSVRStarted != 0;
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public unsafe bool IsVLServerStarted()
         {
             // The viewlog service counts as running as long as Module1.g_VlsProcess is set.
-            bool bret = Module1.g_VlsProcess != null;
-            return bret;
+            return Module1.g_VlsProcess != null;
         }
 
         #endregion
@@ -1083,7 +1080,6 @@ namespace DalmeLia
         public virtual void SetUILanguage()
         {
             LANG_CONTROL_MAP[] Controls_Map = null;
-            LANG_CONTROL_MAP[] lpLangMap = null;
             Controls_Map = new LANG_CONTROL_MAP[]
 			{
 				new LANG_CONTROL_MAP(this.serviceToolStripMenuItem, "IDS_MENU_SERVICE"),
@@ -1141,9 +1137,8 @@ namespace DalmeLia
 				new LANG_CONTROL_MAP(this.enableCustomFileTransToolStripMenuItem,"IDS_ENABLE"),
 				new LANG_CONTROL_MAP(this.toolStripMenuItem4,"IDS_MENU_SETTING"),
 			};
-            lpLangMap = Controls_Map;
             this.SuspendLayout();
-            Module1.ApplyLanguageToFormControls(this.pLang, lpLangMap);
+            Module1.ApplyLanguageToFormControls(this.pLang, Controls_Map);
             // The tray icon's text is set separately because it is not part of the control map
             // handed to Module1.ApplyLanguageToFormControls.
             this.notifyIcon1.BalloonTipText = pLang.GetStringFromXML("IDS_BACKUP_CENTER");
@@ -1170,18 +1165,15 @@ namespace DalmeLia
         /// </summary>
         protected override unsafe void DefWndProc(ref Message m)
         {
-            int m_msg;
             char* name;
             _DATA_CALLBACK_EVENT* p;
             String filename = null;
-            m_msg = m.Msg;
-            switch (m_msg)
+            switch (m.Msg)
             {
                 case (int)CALLBACK_MSG.MSG_LOGIN:
                 case (int)CALLBACK_MSG.MSG_LOGIN_EX:
                     {
-                        IntPtr logindata = (IntPtr)m.WParam;
-                        p = (_DATA_CALLBACK_EVENT*)logindata.ToPointer();
+                        p = (_DATA_CALLBACK_EVENT*)m.WParam.ToPointer();
                         // The login event is passed on only while Module1.g_pSVR exists. The event
                         // memory goes to Module1.delete either way, so it must not be used after
                         // this branch.
@@ -1192,8 +1184,7 @@ namespace DalmeLia
                     }
                 case (int)CALLBACK_MSG.MSG_MAIL_SENDCOMPLETED:
                     {
-                        IntPtr sendEmail = (IntPtr)m.WParam;
-                        name = (char*)sendEmail.ToPointer();
+                        name = (char*)m.WParam.ToPointer();
                         // The file name is copied into a managed string before the native buffer
                         // goes to Module1.delete. Reversing these two steps would read released
                         // memory.
@@ -1222,10 +1213,6 @@ namespace DalmeLia
         {
             ListViewItem pNewItem = null;
             ListViewItem.ListViewSubItem pDeviceName, pIP, pAcion, pStatus;
-            pDeviceName = null;
-            pAcion = null;
-            pStatus = null;
-            pNewItem = null;
             pDeviceName = null;
             pAcion = null;
             pStatus = null;
@@ -1262,16 +1249,14 @@ namespace DalmeLia
 
         private TreeNode GetTreeNodeByDeviceID(String deviceID)
         {
-            TreeNode pNode = (TreeNode)m_treeNodeMap[deviceID];
-            return pNode;
+            return (TreeNode)m_treeNodeMap[deviceID];
         }
 
         private void InitializeStatus()
         {
-            String[,] keys = null;
             // Column 0 is the English label and becomes the item Name. UpdateServerStatus looks
             // rows up by that Name, so callers must pass these exact strings.
-            keys = new String[,]{
+            statusKeys = new String[,]{
 				{"Socket Count",			"IDS_SOCKET_COUNT"},
 				{"Socket Sent",				"IDS_SOCKET_TOTAL_SENT"},
 				{"Socket Recv",				"IDS_SOCKET_TOTAL_RECV"},
@@ -1283,7 +1268,6 @@ namespace DalmeLia
 				{"Web Server",				"IDS_WEB_SERVER"},
 				{"Viewlog Server",			"IDS_VIEWLOG_SERVER"},
 				{"Queued Event Count",		"IDS_QUEUED_EVENT_COUNT"}};
-            statusKeys = keys;
             int i;
             for (i = 0; i < statusKeys.GetLength(0); i++)
             {
@@ -1327,21 +1311,19 @@ namespace DalmeLia
 
         private void aboutToolStripMenuItem_Click(Object sender, System.EventArgs e)
         {
-            About pAboutDlg = null;
-            About dlg = new About();
+            About pAboutDlg = new About();
             bool b_Disposing = false;
             try
             {
-                pAboutDlg = dlg;
                 pAboutDlg.ShowDialog(this);
                 b_Disposing = true;
             }
             finally
             {
                 if (!b_Disposing)
-                    ((IDisposable)pAboutDlg).Dispose();
+                    pAboutDlg.Dispose();
             }
-            ((IDisposable)pAboutDlg).Dispose();
+            pAboutDlg.Dispose();
         }
 
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -1369,7 +1351,7 @@ namespace DalmeLia
             url = String.Format("http://127.0.0.1:{0}/", listenPort.ToString());
             try
             {
-                Process.Start((String)url);
+                Process.Start(url);
                 return;
             }
             catch (Exception ex1)
@@ -1425,7 +1407,7 @@ namespace DalmeLia
             url = String.Format("http://127.0.0.1:{0}/", listenPort.ToString());
             try
             {
-                Process.Start((String)url);
+                Process.Start(url);
                 return;
             }
             catch (Exception ex1)
@@ -1554,9 +1536,6 @@ namespace DalmeLia
             HttpWebRequest request = null;
             responseObject = null;
             xml = null;
-            request = null;
-            responseObject = null;
-            xml = null;
             try
             {
                 // Returns null when the request or the XML parse fails, so callers must check for
@@ -1634,7 +1613,7 @@ namespace DalmeLia
                     }
                     finally
                     {
-                        ((IDisposable)m_svrDB).Dispose();
+                        m_svrDB.Dispose();
                     }
                 }
             }
