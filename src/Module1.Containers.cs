@@ -504,27 +504,27 @@ internal partial class Module1
 		}
 		else
 		{
-			int num = *(int*)((int)arr + 8) << 1;
-			int num3;
-			if (num <= max)
+			int doubled = *(int*)((int)arr + 8) << 1;
+			int newSize;
+			if (doubled <= max)
 			{
-				num3 = max;
+				newSize = max;
 			}
 			else
 			{
-				num3 = *(int*)((int)arr + 8) << 1;
+				newSize = doubled;
 			}
-			void* ptr2 = realloc((void*)(*(int*)arr), (uint)(num3 * 4));
-			if (ptr2 == null)
+			void* newArray = realloc((void*)(*(int*)arr), (uint)(newSize * 4));
+			if (newArray == null)
 			{
 				result = -1;
 			}
 			else
 			{
-				*(int*)arr = (int)ptr2;
+				*(int*)arr = (int)newArray;
 				// New slots are zeroed so unset indexes read as null.
-				memset((void*)(*(int*)arr + *(int*)((int)arr + 8) * 4), 0, (uint)((num3 - *(int*)((int)arr + 8)) * 4));
-				*(int*)((int)arr + 8) = num3;
+				memset((void*)(*(int*)arr + *(int*)((int)arr + 8) * 4), 0, (uint)((newSize - *(int*)((int)arr + 8)) * 4));
+				*(int*)((int)arr + 8) = newSize;
 				result = 0;
 			}
 		}
@@ -644,8 +644,7 @@ internal partial class Module1
 			}
 			else
 			{
-				lh_table* ptr = (lh_table*)(*(int*)((int)jso + 24));
-				result = ptr;
+				result = (lh_table*)(*(int*)((int)jso + 24));
 			}
 		}
 		return result;
@@ -828,8 +827,7 @@ internal partial class Module1
 			}
 			else
 			{
-				sbyte* value = (sbyte*)(*(int*)((int)jso + 24));
-				result = value;
+				result = (sbyte*)(*(int*)((int)jso + 24));
 			}
 		}
 		return result;
@@ -861,8 +859,7 @@ internal partial class Module1
 			}
 			else
 			{
-				array_list* ptr = (array_list*)(*(int*)((int)jso + 24));
-				result = ptr;
+				result = (array_list*)(*(int*)((int)jso + 24));
 			}
 		}
 		return result;
@@ -941,9 +938,9 @@ internal partial class Module1
 		{
 			// Unwinds from the current depth at offset 8 down to 0 so every nested record is
 			// cleared. Depth and the error field read by json_tokener_parse then go back to 0.
-			for (int num = *(int*)((int)tok + 8); num >= 0; num--)
+			for (int depth = *(int*)((int)tok + 8); depth >= 0; depth--)
 			{
-				ResetTokenDepth(tok, num);
+				ResetTokenDepth(tok, depth);
 			}
 			*(int*)((int)tok + 8) = 0;
 			*(int*)((int)tok + 24) = 0;
@@ -977,21 +974,21 @@ internal partial class Module1
 		sbyte* result;
 		if (str != null)
 		{
-			uint num = strlen(str);
-			uint num2;
-			if (num >= n)
+			uint length = strlen(str);
+			uint copyLength;
+			if (length >= n)
 			{
-				num2 = n;
+				copyLength = n;
 			}
 			else
 			{
-				num2 = num;
+				copyLength = length;
 			}
-			sbyte* ptr = (sbyte*)malloc(num2 + 1u);
+			sbyte* ptr = (sbyte*)malloc(copyLength + 1u);
 			if (ptr != null)
 			{
-				memcpy(ptr, str, num2);
-				*(sbyte*)((int)ptr + (int)num2) = 0;
+				memcpy(ptr, str, copyLength);
+				*(sbyte*)((int)ptr + (int)copyLength) = 0;
 			}
 			result = ptr;
 		}
@@ -1015,8 +1012,8 @@ internal partial class Module1
 		}
 		else
 		{
-			int num = _open(filename, 769, 420);
-			if (num < 0)
+			int fd = _open(filename, 769, 420);
+			if (fd < 0)
 			{
 				result = -1;
 			}
@@ -1025,25 +1022,25 @@ internal partial class Module1
 				sbyte* ptr = json_object_to_json_string(obj);
 				if (ptr == null)
 				{
-					close(num);
+					close(fd);
 					result = -1;
 				}
 				else
 				{
-					uint num2 = 0u;
-					uint num3 = strlen(ptr);
-					while (num2 < num3)
+					uint written = 0u;
+					uint length = strlen(ptr);
+					while (written < length)
 					{
-						int num4 = write(num, (void*)((int)ptr + (int)num2), num3 - num2);
-						if (num4 < 0)
+						int count = write(fd, (void*)((int)ptr + (int)written), length - written);
+						if (count < 0)
 						{
 							// The descriptor is closed before a failed write is reported.
-							close(num);
+							close(fd);
 							return -1;
 						}
-						num2 += (uint)num4;
+						written += (uint)count;
 					}
-					close(num);
+					close(fd);
 					result = 0;
 				}
 			}
@@ -1071,14 +1068,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint lh_char_hash(void* k)
 	{
-		uint num = 0u;
+		uint hash = 0u;
 		sbyte* ptr = (sbyte*)k;
 		while (*ptr != 0)
 		{
-			num = num * 129u + (uint)(*ptr) + 2654404609u;
+			hash = hash * 129u + (uint)(*ptr) + 2654404609u;
 			ptr++;
 		}
-		return num;
+		return hash;
 	}
 
 	internal unsafe static int lh_char_equal(void* k1, void* k2)
@@ -1114,8 +1111,7 @@ internal partial class Module1
 		lh_entry* ptr = lh_table_lookup_entry(t, k);
 		if (ptr != null)
 		{
-			void* value = (void*)(*(int*)((int)ptr + 4));
-			result = value;
+			result = (void*)(*(int*)((int)ptr + 4));
 		}
 		else
 		{
@@ -1134,8 +1130,7 @@ internal partial class Module1
 		}
 		else
 		{
-			int num = lh_table_delete_entry(t, ptr);
-			result = num;
+			result = lh_table_delete_entry(t, ptr);
 		}
 		return result;
 	}
@@ -1187,8 +1182,8 @@ internal partial class Module1
 		{
 			return -1;
 		}
-		int num = vsprintf(ptr, fmt, ap);
-		if (num < 0)
+		int count = vsprintf(ptr, fmt, ap);
+		if (count < 0)
 		{
 			free(ptr);
 		}
@@ -1196,7 +1191,7 @@ internal partial class Module1
 		{
 			*(int*)buf = (int)ptr;
 		}
-		return num;
+		return count;
 	}
 
 	internal unsafe static void printbuf_free(printbuf* p)
